@@ -118,9 +118,9 @@ namespace SetPrivNet
 
 
 
-        static void Main(string[] args)
+        static int Main(string[] args)
         {
-            SetPrivate();
+            return SetPrivate();
 
         }
     }
