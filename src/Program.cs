@@ -59,7 +59,7 @@ namespace SetPrivNet
 
              _networkListManager  = new NETWORKLIST.NetworkListManagerClass();
 
-            string nail_Id;
+            string connectionAdapterId;
              found = false;
 
              // No matching adapter leaves the ID empty. An empty string is contained in every
@@ -79,11 +79,11 @@ namespace SetPrivNet
 
                  foreach (NETWORKLIST.INetworkConnection connection in connections)
                  {
-                     nail_Id = connection.GetAdapterId().ToString();
-                     nail_Id = nail_Id.ToUpper();
+                     connectionAdapterId = connection.GetAdapterId().ToString();
+                     connectionAdapterId = connectionAdapterId.ToUpper();
                      // Both IDs are upper-cased and compared by containment in either direction,
                      // so a braced and an unbraced form of the same GUID still match.
-                     if (nail_Id.Contains(s_Id) || s_Id.Contains(nail_Id))
+                     if (connectionAdapterId.Contains(s_Id) || s_Id.Contains(connectionAdapterId))
              {
                          if (network != null )
                      {
