@@ -11,7 +11,7 @@ namespace SetPrivNet
             private string _name;
             private NETWORKLIST.INetwork _network;
 
-            public string Item
+            public string Name
             {
                 get { return _name; }
                 set { _name = value; }
@@ -24,7 +24,7 @@ namespace SetPrivNet
 
             public NetworkListItem(string name, NETWORKLIST.INetwork network)
             {
-                Item = name;
+                Name = name;
                 Network = network;
             }
         }
