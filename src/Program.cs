@@ -51,7 +51,7 @@ namespace SetPrivNet
                 {
                     // The first adapter whose description matches is used, and any later ones are
                     // ignored.
-                    s_Id = nwc.Id.ToString();
+                    s_Id = nwc.Id;
                     s_Id = s_Id.ToUpper();
                     break;
                 }
